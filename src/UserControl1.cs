@@ -16,8 +16,8 @@ namespace datika
         /// <summary>
         /// 选择考题
         /// </summary>
-        /// <param name="indxe"></param>
-        public delegate void selectkaoti(int indxe);
+        /// <param name="index"></param>
+        public delegate void selectkaoti(int index);
 
         public event selectkaoti SkT;
 
