@@ -28,8 +28,8 @@ namespace datika
 
         int rowcount = 20;
 
-        int hjj = 40;
-        int sjj = 30;
+        int colspacing = 40;
+        int rowspacing = 30;
         #endregion
 
         /// <summary>
@@ -61,11 +61,11 @@ namespace datika
                  buttons=new Button[count];
                 for(int i=0;i<count;i++)
                 {
-                    Button btnCount = new Button();
-                    btnCount.BackColor = Color.FromArgb(215, 231, 246);
-                    btnCount.Text = (i + 1).ToString();
-                    btnCount.Size = new Size(width, height);
-                    btnCount.FlatStyle = FlatStyle.Flat;
+                    Button newButton = new Button();
+                    newButton.BackColor = Color.FromArgb(215, 231, 246);
+                    newButton.Text = (i + 1).ToString();
+                    newButton.Size = new Size(width, height);
+                    newButton.FlatStyle = FlatStyle.Flat;
 
 
                     //计算位置
@@ -74,12 +74,12 @@ namespace datika
 
                     // Example with 20 per row: index 23 gives row 1, col 3, so it is placed at
                     // (15+3*40+1, 5+1*30) = (136, 35).
-                    btnCount.Location = new Point(startx + col * hjj + 1, starty + row * sjj);
-                    btnCount.Click += SelectKaoTi;
+                    newButton.Location = new Point(startx + col * colspacing + 1, starty + row * rowspacing);
+                    newButton.Click += SelectKaoTi;
 
-                    this.Controls.Add(btnCount);
+                    this.Controls.Add(newButton);
 
-                    buttons[i]=btnCount;
+                    buttons[i]=newButton;
 
 
                 }
@@ -122,17 +122,17 @@ namespace datika
             buttons[index].ForeColor = Color.FromArgb(230, 154, 0);
 
             //将后面一个变了颜色
-            int jindex = index + 1;
-            if (jindex > 0 && jindex < buttons.Length)
+            int nextindex = index + 1;
+            if (nextindex > 0 && nextindex < buttons.Length)
             {
                 // A button already coloured as right (69,80,0) or wrong (255,242,242) keeps its
                 // colour, so the next question is highlighted in white only if it is still
                 // unanswered.
-                if (buttons[jindex].BackColor != Color.FromArgb(69, 80, 0) &&
-                    buttons[jindex].BackColor != Color.FromArgb(255, 242, 242))
+                if (buttons[nextindex].BackColor != Color.FromArgb(69, 80, 0) &&
+                    buttons[nextindex].BackColor != Color.FromArgb(255, 242, 242))
                 {
-                    buttons[jindex].BackColor = Color.FromArgb(255, 255, 255);
-                    buttons[jindex].ForeColor = Color.FromArgb(0, 0, 0);
+                    buttons[nextindex].BackColor = Color.FromArgb(255, 255, 255);
+                    buttons[nextindex].ForeColor = Color.FromArgb(0, 0, 0);
                 }
             }
         }
