@@ -131,8 +131,8 @@ namespace datika
                 if (buttons[nextindex].BackColor != Color.FromArgb(69, 80, 0) &&
                     buttons[nextindex].BackColor != Color.FromArgb(255, 242, 242))
                 {
-                    buttons[nextindex].BackColor = Color.FromArgb(255, 255, 255);
-                    buttons[nextindex].ForeColor = Color.FromArgb(0, 0, 0);
+                    buttons[nextindex].BackColor = Color.White;
+                    buttons[nextindex].ForeColor = Color.Black;
                 }
             }
         }
